@@ -5,6 +5,14 @@ public class Game : MonoBehaviour
     [Header("Links")]
     public GameObject PauseMenu;
 
+    /// <summary>
+    /// The round's shared state: setGame is the mode (0 none, 1 Game A, 2 Game B), pause is true
+    /// while the round runs, cesc is 1 while the pause menu is open.
+    /// </summary>
+    public static int setGame, cd, cs, ce, cp, cst, difficult, control, cesc, brokenEgg, score, RabbitT;
+    public static float speed;
+    public static bool pause, gameOver, RabitState, RabitTime;
+
     private GameBoard Board;
     private int CheatCounter;
 

@@ -181,10 +181,36 @@ public class Wolf : MonoBehaviour
 		}
 
 		/// <summary>
+		/// Shows the catcher at a corner (1 LD, 2 LU, 3 RU, 4 RD) with the poses of that corner's tap.
+		/// </summary>
+		public void ShowPose (int position)
+		{
+				zeroScale ();
+				if (position <= 2) {
+						WolfL.transform.localScale = new Vector3 (0.1715268f, 0.2f, 0.2635288f);
+				} else {
+						WolfR.transform.localScale = new Vector3 (0.1598523f, 1f, 0.2702309f);
+				}
+				if (position == 1) {
+						BugLD.transform.localScale = new Vector3 (0.13f, 0.3f, 0.13f);
+				}
+				if (position == 2) {
+						BugLU.transform.localScale = new Vector3 (0.1434424f, 1, 0.1298469f);
+				}
+				if (position == 3) {
+						BugRU.transform.localScale = new Vector3 (0.11f, 1f, 0.11f);
+				}
+				if (position == 4) {
+						BugRD.transform.localScale = new Vector3 (0.114125f, 0.11f, 0.1072504f);
+				}
+				wolfPosition = position;
+		}
+
+		/// <summary>
 		/// Puts the animation scripts and Game statics back to their starting values, restores the
 		/// left-up pose and removes all eggs.
 		/// </summary>
-		void AllClear ()
+		public void AllClear ()
 		{
 				Game.RabbitT = 3;
 				RunChikenLeft.go = 0;
