@@ -44,13 +44,17 @@ public class Splash : MonoBehaviour
 
     void LanguageDetect()
     {
-        string hostLanguage;
-        AndroidJavaClass localeClass = new AndroidJavaClass("java/util/Locale");
-        AndroidJavaObject localeInstance = localeClass.CallStatic<AndroidJavaObject>("getDefault");
-        // Asks for the language name in US English, so the comparison with "Russian" holds
-        // whatever the device's display language is.
-        AndroidJavaObject locale = localeClass.GetStatic<AndroidJavaObject>(("US"));
-        hostLanguage = localeInstance.Call<string>("getDisplayLanguage", locale);
+        // Off Android there is no Java bridge; the engine's system language names it in English too.
+        string hostLanguage = Application.systemLanguage.ToString();
+        if (Application.platform == RuntimePlatform.Android)
+        {
+            AndroidJavaClass localeClass = new AndroidJavaClass("java/util/Locale");
+            AndroidJavaObject localeInstance = localeClass.CallStatic<AndroidJavaObject>("getDefault");
+            // Asks for the language name in US English, so the comparison with "Russian" holds
+            // whatever the device's display language is.
+            AndroidJavaObject locale = localeClass.GetStatic<AndroidJavaObject>(("US"));
+            hostLanguage = localeInstance.Call<string>("getDisplayLanguage", locale);
+        }
 
         if ( hostLanguage == "Russian" )
         {

@@ -432,8 +432,20 @@ namespace UnityEngine
         Unknown
     }
 
+    public enum RuntimePlatform
+    {
+        Android,
+        IPhonePlayer,
+        WindowsEditor
+    }
+
     public static class Application
     {
+        /// <summary>
+        /// The platform the player runs on; the host runs as an Android device.
+        /// </summary>
+        public static RuntimePlatform platform = RuntimePlatform.Android;
+
         /// <summary>
         /// The language of the machine's culture (LANG).
         /// </summary>
@@ -516,6 +528,7 @@ namespace UnityEngine
 
     /// <summary>
     /// Java objects on Android; only java/util/Locale is answered, from the machine's culture.
+    /// Off Android no class is found, as in the engine.
     /// </summary>
     public class AndroidJavaObject
     {
@@ -547,7 +560,7 @@ namespace UnityEngine
     {
         public AndroidJavaClass(string className) : base(CultureInfo.InvariantCulture)
         {
-            if (className != "java/util/Locale")
+            if (className != "java/util/Locale" || Application.platform != RuntimePlatform.Android)
             {
                 throw new NotSupportedException(className);
             }

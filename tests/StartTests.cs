@@ -5,12 +5,14 @@ using Xunit;
 public class StartTests : Scenes
 {
     [Theory]
-    [InlineData("ru-RU", "SplashRU", "SplashEN", "Russian")]
-    [InlineData("uk-UA", "SplashRU", "SplashEN", "English")]
-    [InlineData("en-US", "SplashEN", "SplashRU", "English")]
-    public void SplashShowsLanguageCountsLaunchAndLoadsMenu(string culture, string shown, string hidden, string language)
+    [InlineData("ru-RU", "SplashRU", "SplashEN", "Russian", RuntimePlatform.Android)]
+    [InlineData("uk-UA", "SplashRU", "SplashEN", "English", RuntimePlatform.Android)]
+    [InlineData("en-US", "SplashEN", "SplashRU", "English", RuntimePlatform.Android)]
+    [InlineData("ru-RU", "SplashRU", "SplashEN", "Russian", RuntimePlatform.IPhonePlayer)]
+    public void SplashShowsLanguageCountsLaunchAndLoadsMenu(string culture, string shown, string hidden, string language, RuntimePlatform platform)
     {
         CultureInfo.CurrentUICulture = new CultureInfo(culture);
+        Application.platform = platform;
         int launches = PlayerPrefs.GetInt("GameLaunchCount");
 
         Run("load Splash");
