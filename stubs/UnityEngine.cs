@@ -435,8 +435,7 @@ namespace UnityEngine
     public enum RuntimePlatform
     {
         Android,
-        IPhonePlayer,
-        WindowsEditor
+        IPhonePlayer
     }
 
     public static class Application
