@@ -33,8 +33,6 @@ public class Game : MonoBehaviour
     /// </summary>
     public void PushCheatSwitch()
     {
-        bool b = true;
-
         CheatCounter = CheatCounter + 1;
 
         if (CheatCounter == 10 && !GameSettings.Current.CheatMode)
@@ -46,7 +44,7 @@ public class Game : MonoBehaviour
             CheatCounter = 0;
         }
 
-        if (CheatCounter == 10 && GameSettings.Current.CheatMode == b)
+        if (CheatCounter == 10 && GameSettings.Current.CheatMode)
         {
             Board.RabbitBell0.SetActive(false);
             GameSettings.Current.CheatMode = false;
