@@ -52,7 +52,7 @@ public class Splash : MonoBehaviour
             AndroidJavaObject localeInstance = localeClass.CallStatic<AndroidJavaObject>("getDefault");
             // Asks for the language name in US English, so the comparison with "Russian" holds
             // whatever the device's display language is.
-            AndroidJavaObject locale = localeClass.GetStatic<AndroidJavaObject>(("US"));
+            AndroidJavaObject locale = localeClass.GetStatic<AndroidJavaObject>("US");
             hostLanguage = localeInstance.Call<string>("getDisplayLanguage", locale);
         }
 
